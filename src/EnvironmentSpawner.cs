@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class EnvironmentSpawner : MonoBehaviour
+{
+    public GameObject environment;
+    
+    void Awake ()
+    {
+
+
+
+    }
+
+
+    void Start ()
+    {
+        // Creates one copy of the environment prefab when the scene starts.
+        GameObject env = Instantiate(environment) as GameObject;
+
+    }
+    
+    void Update ()
+    {
+    }
+
+}

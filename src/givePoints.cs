@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class givePoints : MonoBehaviour
+{
+
+    public GameObject points;
+    public Transform positionn;
+    public DISTANCEmANAGER mDisPointManager;
+
+    void Start ()
+    {
+        positionn = GameObject.FindGameObjectWithTag("pointPosition").transform;
+            mDisPointManager = FindObjectOfType<DISTANCEmANAGER>();
+    }
+
+    void Update ()
+    {
+
+    }
+        private void OnTriggerEnter(Collider col)
+        {
+            // Only objects tagged "Player" score; each entry spawns the points prefab under the
+            // tagged position and adds 50.
+            if (col.gameObject.tag == "Player")
+            {
+                Debug.Log("ho gya");
+                GameObject p = Instantiate(points, positionn) as GameObject;
+                mDisPointManager.givePoint();
+            }
+        }
+}
