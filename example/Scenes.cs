@@ -152,6 +152,7 @@ public static class Scenes {
 		game.timesUp = Label ("timesUp", "Times Up").gameObject;
 		game.levelCompleteMenu = Obj ("levelCompleteMenu");
 		game.cashEarn = Label ("cashEarn", "", game.levelCompleteMenu);
+		game.levelCompleteSound = Add<AudioSource> ("levelCompleteSound");
 		clock.mCymeVo = levels;
 		clock.mGameManager = game;
 		clock.timeText = Label ("timeText", "");

@@ -10,6 +10,7 @@ public class GameManager : MonoBehaviour {
 	public PlayerPositionManager mPlayerPosManager;
 
 	public Text cashEarn;
+	public AudioSource levelCompleteSound;
 	public GameObject pauseMenu,levelFailedMenu,levelCompleteMenu,timesUp;
 
 	public GameObject objectiveMenu;
@@ -121,6 +122,7 @@ public class GameManager : MonoBehaviour {
 
 
 	public void playLevelCompleteSounds(){
+		levelCompleteSound.Play ();
 	}
 
 	/// <summary>
@@ -285,19 +287,19 @@ public class GameManager : MonoBehaviour {
 
 		case 7:
 
-			cashEarn.text = "Total Cash" + (Kaizen.PLAYER_CASH = Kaizen.PLAYER_CASH + 8000f);
+			cashEarn.text = "Total Cash " + (Kaizen.PLAYER_CASH = Kaizen.PLAYER_CASH + 8000f);
 			PlayerPrefs.SetFloat ("PLAYER_CASH", Kaizen.PLAYER_CASH);
 			break;
 
 		case 8:
 
-			cashEarn.text = "Total Cash" + (Kaizen.PLAYER_CASH = Kaizen.PLAYER_CASH + 10000f);
+			cashEarn.text = "Total Cash " + (Kaizen.PLAYER_CASH = Kaizen.PLAYER_CASH + 10000f);
 			PlayerPrefs.SetFloat ("PLAYER_CASH", Kaizen.PLAYER_CASH);
 			break;
 
 		case 9:
 
-			cashEarn.text = "Total Cash" + (Kaizen.PLAYER_CASH = Kaizen.PLAYER_CASH + 12000f);
+			cashEarn.text = "Total Cash " + (Kaizen.PLAYER_CASH = Kaizen.PLAYER_CASH + 12000f);
 			PlayerPrefs.SetFloat ("PLAYER_CASH", Kaizen.PLAYER_CASH);
 			break;
 		}

@@ -34,7 +34,7 @@ public class TimeManager : MonoBehaviour {
 	}
 
 	public void setPlayerCash(){
-		
+		PlayerPrefs.SetFloat ("PLAYER_CASH",Kaizen.PLAYER_CASH);
 	}
 	
 	void Update () {
@@ -56,9 +56,11 @@ public class TimeManager : MonoBehaviour {
 
 		int num = 0;
 
-		if (maxTime > (maxTime/2)) {
+		float half = mCymeVo.levelTimes [PlayerPositionManager.currentLevel] / 2f;
+
+		if (maxTime > half) {
 			num = 3;
-		} else if (maxTime <= (maxTime/2) && maxTime > 20) {
+		} else if (maxTime <= half && maxTime > 20) {
 			num = 2;
 		} else {
 			num = 1;

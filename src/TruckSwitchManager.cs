@@ -345,15 +345,18 @@ public class TruckSwitchManager:MonoBehaviour{
 
 	
 	public void useStreeingNow (){
-		
+		RCC_Settings.instance.useAccelerometerForSteering = false;
+		RCC_Settings.instance.useSteeringWheelForSteering = true;
 	}
 	
 	public void useBTNnow (){
-		
+		RCC_Settings.instance.useAccelerometerForSteering = false;
+		RCC_Settings.instance.useSteeringWheelForSteering = false;
 	}
 	
 	public void useTiltNow (){
-		
+		RCC_Settings.instance.useAccelerometerForSteering = true;
+		RCC_Settings.instance.useSteeringWheelForSteering = false;
 	}
 	
 	

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Showroom state: which truck is shown, whether it is locked, and buying it with the cash saved
-/// under the "totalDistance" key.
+/// under the "PLAYER_CASH" key.
 /// </summary>
 public class vehicleLockManager :MonoBehaviour{
 
@@ -50,8 +50,8 @@ public class vehicleLockManager :MonoBehaviour{
 		// fresh install.
 		PlayerPrefs.SetInt(cars[0].Name, 1);
 		#endregion
-		// The cash display reads the "totalDistance" pref, defaulting to 0 on a fresh install.
-		plyerCash.text= string.Empty + PlayerPrefs.GetFloat("totalDistance",0);
+		// The cash display reads the "PLAYER_CASH" pref, defaulting to 0 on a fresh install.
+		plyerCash.text= string.Empty + PlayerPrefs.GetFloat("PLAYER_CASH",0);
 		outOfCash.SetActive(false);
 		checkforCarLock();
 	}
@@ -129,7 +129,7 @@ public class vehicleLockManager :MonoBehaviour{
 				}
 		else {
 			Kaizen.PLAYER_CASH -= currentCarPrice;
-			PlayerPrefs.SetFloat ("totalDistance", Kaizen.PLAYER_CASH);
+			PlayerPrefs.SetFloat ("PLAYER_CASH", Kaizen.PLAYER_CASH);
 
 			PlayerPrefs.SetInt (cars[index].Name, 1);
 			// Reloading the scene reruns Awake, which re-reads the locks and the cash display so
