@@ -21,7 +21,7 @@ namespace UnityEngine {
 		internal class Invocation { public MonoBehaviour owner; public string method; public double due; }
 		internal class Routine { public MonoBehaviour owner; public IEnumerator steps; public double due; public AsyncOperation op; public int frame; }
 
-		internal static readonly List<Object> toDestroy = new List<Object> ();
+		internal static readonly List<GameObject> toDestroy = new List<GameObject> ();
 		internal static readonly List<Invocation> invokes = new List<Invocation> ();
 		internal static readonly List<Routine> routines = new List<Routine> ();
 		internal static readonly List<AsyncOperation> loads = new List<AsyncOperation> ();
@@ -68,7 +68,7 @@ namespace UnityEngine {
 				if (!r.owner || !r.owner.gameObject.activeInHierarchy) routines.Remove (r);
 				else if (r.frame < Time.frameCount && (r.op != null ? r.op.isDone : r.due <= time + 1e-6)) Advance (r);
 			}
-			foreach (Object obj in toDestroy.ToList ()) Kill (obj);
+			foreach (GameObject go in toDestroy.ToList ()) Kill (go);
 			toDestroy.Clear ();
 			if (pendingLevel >= 0) {
 				int index = pendingLevel;
@@ -90,7 +90,7 @@ namespace UnityEngine {
 		}
 
 		static void Meet (GameObject go, string message, object other) {
-			foreach (Component c in go.components.ToList ()) if (Method (c.GetType (), message, 1) != null) Call (c, message, other);
+			foreach (Component c in go.components.ToList ()) Call (c, message, other);
 		}
 
 		internal static void LoadLevel (int index) {
@@ -144,17 +144,12 @@ namespace UnityEngine {
 			return copy;
 		}
 
-		static void Kill (Object obj) {
-			if (obj is GameObject go) {
-				foreach (Transform child in go.transform.children.ToList ()) Kill (child.gameObject);
-				go.transform.SetParent (null);
-				foreach (Component c in go.components) c.destroyed = true;
-				go.destroyed = true;
-				objects.Remove (go);
-			} else if (obj is Component c) {
-				c.destroyed = true;
-				c.gameObject.components.Remove (c);
-			}
+		static void Kill (GameObject go) {
+			foreach (Transform child in go.transform.children.ToList ()) Kill (child.gameObject);
+			go.transform.SetParent (null);
+			foreach (Component c in go.components) c.destroyed = true;
+			go.destroyed = true;
+			objects.Remove (go);
 		}
 
 		internal static void Advance (Routine r) {

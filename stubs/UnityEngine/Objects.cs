@@ -18,7 +18,7 @@ namespace UnityEngine {
 		}
 
 		public static void Destroy (Object obj) {
-			if (obj) Engine.toDestroy.Add (obj);
+			if (obj) Engine.toDestroy.Add ((GameObject)obj);
 		}
 
 		public static Object Instantiate (Object original) {
