@@ -48,12 +48,12 @@ public class LoadingManager : MonoBehaviour {
 		loadingSlider.value = asyncOper.progress;
 			Debug.Log (asyncOper.progress);
 
-		// Past 0.8 a synchronous LoadScene of the same index takes over, and ok keeps it from
-		// running on later frames.
+		// Past 0.8 the held load is allowed to activate, and ok keeps it from running on later
+		// frames.
 		if (asyncOper.progress > 0.8f && !ok) {
 
 				AlmostReady ();
-			SceneManager.LoadScene (5);
+			ActivateScene ();
 			ok = true;
 
 			}

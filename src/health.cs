@@ -16,7 +16,7 @@ public class health : MonoBehaviour
 
 	void OnCollisionEnter (Collision col){
 
-		if (col.collider.gameObject.tag == "TrafficCar") {
+		if (col.collider.gameObject.tag == "TrafficCar" && healthSlider.value > 1) {
 			healthSlider.value -= Random.Range (10f, 20f);
 			healthText.text = healthSlider.value.ToString ();
 

@@ -48,9 +48,12 @@ public class LevelTests {
 		Assert.Equal (0.8f, Play.Get<Slider> ("loadingSlider").value, 4);
 		Assert.Equal ("Loading...", loadingText.text);
 		Assert.Equal ("loading", Play.Scene);
+		var load = (AsyncOperation)typeof (LoadingManager).GetField ("asyncOper", BindingFlags.NonPublic | BindingFlags.Instance).GetValue (Play.Get<LoadingManager> ("LoadingManager"));
 		Play.Do ("wait 0.02");
 		Assert.Equal ("Almost Ready", loadingText.text);
 		Assert.Equal ("gameplay", Play.Scene);
+		// The held load itself hands over, so no second load waits behind it.
+		Assert.True (load.isDone);
 	}
 
 	[Fact]
