@@ -6,6 +6,11 @@ using Xunit;
 
 public class LevelTests {
 
+	// LoadingManager's load of scene 5, which only its private field holds.
+	static AsyncOperation HeldLoad () {
+		return (AsyncOperation)typeof (LoadingManager).GetField ("asyncOper", BindingFlags.NonPublic | BindingFlags.Instance).GetValue (Play.Get<LoadingManager> ("LoadingManager"));
+	}
+
 	[Fact]
 	public void LevelSelectionLocksAndOpensLevelsAndStartsTheChosenOne () {
 		Play.Start (0);
@@ -48,7 +53,7 @@ public class LevelTests {
 		Assert.Equal (0.8f, Play.Get<Slider> ("loadingSlider").value, 4);
 		Assert.Equal ("Loading...", loadingText.text);
 		Assert.Equal ("loading", Play.Scene);
-		var load = (AsyncOperation)typeof (LoadingManager).GetField ("asyncOper", BindingFlags.NonPublic | BindingFlags.Instance).GetValue (Play.Get<LoadingManager> ("LoadingManager"));
+		var load = HeldLoad ();
 		Play.Do ("wait 0.02");
 		Assert.Equal ("Almost Ready", loadingText.text);
 		Assert.Equal ("gameplay", Play.Scene);
@@ -60,7 +65,7 @@ public class LevelTests {
 	public void ActivateSceneAllowsActivation () {
 		Play.Start (4);
 		Play.Do ("wait 0.02", "press LoadingManager ActivateScene");
-		var load = (AsyncOperation)typeof (LoadingManager).GetField ("asyncOper", BindingFlags.NonPublic | BindingFlags.Instance).GetValue (Play.Get<LoadingManager> ("LoadingManager"));
+		var load = HeldLoad ();
 		Assert.True (load.allowSceneActivation);
 	}
 }
