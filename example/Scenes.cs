@@ -207,7 +207,7 @@ public static class Scenes {
 		switcher.p9 = trucks [8];
 		switcher.p10 = trucks [9];
 
-		DISTANCEmANAGER distance = Add<DISTANCEmANAGER> ("DISTANCEmANAGER");
+		DistanceManager distance = Add<DistanceManager> ("DistanceManager");
 		distance.thisLevelDistanceLabel = Label ("levelDistance", "0");
 		distance.totalDistanceLabel = Label ("totalDistance", "0");
 		distance.levelPointText = Label ("levelPoints", "0");
@@ -232,7 +232,7 @@ public static class Scenes {
 		Obj ("pointPosition", tag: "pointPosition");
 		Obj ("trafficCar", tag: "TrafficCar").AddComponent<Collider> ();
 
-		VOLUMERmANAGER volume = Add<VOLUMERmANAGER> ("VOLUMERmANAGER");
+		VolumeManager volume = Add<VolumeManager> ("VolumeManager");
 		volume.volumeSlider = Bar ("volumeSlider", 1);
 		volume.mAudioSource = Add<AudioSource> ("music");
 		Add<EnvironmentSpawner> ("EnvironmentSpawner").environment = Obj ("environment", prefabs);

@@ -5,12 +5,12 @@ public class givePoints : MonoBehaviour
 
     public GameObject points;
     public Transform positionn;
-    public DISTANCEmANAGER mDisPointManager;
+    public DistanceManager mDisPointManager;
 
     void Start ()
     {
         positionn = GameObject.FindGameObjectWithTag("pointPosition").transform;
-            mDisPointManager = FindObjectOfType<DISTANCEmANAGER>();
+            mDisPointManager = FindObjectOfType<DistanceManager>();
     }
 
     void Update ()

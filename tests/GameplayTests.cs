@@ -93,7 +93,7 @@ public class GameplayTests {
 		PlayerPrefs.SetFloat ("totalDistance", 1);
 		Play.Do ("wait 0.02", "press GameManager readForGame", "wait 1");
 		Assert.Equal ("0", Text ("levelDistance"));
-		DISTANCEmANAGER distance = Play.Get<DISTANCEmANAGER> ("DISTANCEmANAGER");
+		DistanceManager distance = Play.Get<DistanceManager> ("DistanceManager");
 		Play.Do ("gas 1", "wait 1");
 		Assert.Same (distance.normalTexture, distance.roadMaterial.mainTexture);
 		Play.Do ("wait 1");

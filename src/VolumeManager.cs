@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class VOLUMERmANAGER : MonoBehaviour {
+public class VolumeManager : MonoBehaviour {
 
 
 	public Slider volumeSlider;

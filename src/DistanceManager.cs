@@ -4,7 +4,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Tracks this run's distance and points and keeps running totals in PlayerPrefs.
 /// </summary>
-public class DISTANCEmANAGER : MonoBehaviour
+public class DistanceManager : MonoBehaviour
 {
 public Text thisLevelDistanceLabel;
             public Text totalDistanceLabel;
