@@ -54,20 +54,20 @@ public class TimeManager : MonoBehaviour {
 
 	public int givingStars(){
 
-		int num = 0;
+		int stars = 0;
 
 		float half = mCymeVo.levelTimes [PlayerPositionManager.currentLevel] / 2f;
 
 		if (maxTime > half) {
-			num = 3;
+			stars = 3;
 		} else if (maxTime <= half && maxTime > 20) {
-			num = 2;
+			stars = 2;
 		} else {
-			num = 1;
+			stars = 1;
 		}
 
 
-		return num;
+		return stars;
 	}
 
 	string timeFormater(float time){

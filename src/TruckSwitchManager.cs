@@ -75,12 +75,12 @@ public class TruckSwitchManager:MonoBehaviour{
 	
 	
 	/// <summary>
-	/// The parameter is a truck index, not a level: 0 selects p1 and 9 selects p10.
+	/// 0 selects p1 and 9 selects p10.
 	/// </summary>
-	public void switchManager(int levelNumber){
+	public void switchManager(int truckIndex){
 		
 		
-		switch (levelNumber){
+		switch (truckIndex){
 		case 0:
 			nowInP1();
 			break;

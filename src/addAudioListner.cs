@@ -7,12 +7,12 @@ public class addAudioListner : MonoBehaviour {
 
 		// Adds the listener three seconds after start instead of at once, so no sound is heard
 		// until then.
-		Invoke ("soundd", 3.0f);
+		Invoke ("addListener", 3.0f);
 	
 	}
 
 
-	void soundd(){
+	void addListener(){
 
 		AudioListener audioListner= (AudioListener)gameObject.AddComponent (typeof (AudioListener));
 	}

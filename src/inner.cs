@@ -86,8 +86,8 @@ public class inner : MonoBehaviour {
 	/// Receives the selected vehicle index: index n binds CarSlot n+1 and allHoodCameras[n], so the
 	/// array needs nine entries. Other values match no case and keep the previous binding.
 	/// </summary>
-	public void switchManager(int levelNumber){
-		switch (levelNumber)
+	public void switchManager(int vehicleIndex){
+		switch (vehicleIndex)
 		{
 		case 0 :
 			nowInP1 ();
