@@ -49,7 +49,7 @@ public class DestinationManager : MonoBehaviour {
 
 			showFireWorks ();
 
-			playerRigidbody = col.gameObject.transform.GetComponent<Rigidbody> ();
+			playerRigidbody = col.gameObject.GetComponent<Rigidbody> ();
 
 			// Unity's Invoke runs on scaled time, so the one second and seven second delays follow
 			// Time.timeScale.

@@ -29,7 +29,7 @@ public Text thisLevelDistanceLabel;
         thisLevelDistance = 0;
             // Reads the saved total distance, which is 0 on the first run.
             totalDistance = PlayerPrefs.GetFloat("totalDistance", 0);
-            totalDistanceLabel.text = System.Math.Round((double) totalDistance, 2).ToString();
+            totalDistanceLabel.text = System.Math.Round(totalDistance, 2).ToString();
 
             totalPoint = PlayerPrefs.GetInt("totalPoints", 0);
             levelPoints = 0;
@@ -68,12 +68,11 @@ private void FixedUpdate()
 
                 // Speed in km/h divided by 10000; for example, 100 km/h adds 0.01 per update.
                 thisLevelDistance += mRCC_UIDashboardDisplay.inputs.KMH / 10000;
-                thisLevelDistanceLabel.text = System.Math.Round((double)thisLevelDistance, 2).ToString();
+                thisLevelDistanceLabel.text = System.Math.Round(thisLevelDistance, 2).ToString();
                 // The same increment is added to the saved total, so the total accumulates across
                 // runs.
                 PlayerPrefs.SetFloat("totalDistance", PlayerPrefs.GetFloat("totalDistance") + (mRCC_UIDashboardDisplay.inputs.KMH / 10000));
-                float tot = PlayerPrefs.GetFloat("totalDistance");
-                totalDistanceLabel.text = System.Math.Round((double)tot, 2).ToString();
+                totalDistanceLabel.text = System.Math.Round(PlayerPrefs.GetFloat("totalDistance"), 2).ToString();
             }
     }
 

@@ -15,7 +15,7 @@ public class EnvironmentSpawner : MonoBehaviour
     void Start ()
     {
         // Creates one copy of the environment prefab when the scene starts.
-        GameObject env = Instantiate(environment) as GameObject;
+        Instantiate(environment);
 
     }
     

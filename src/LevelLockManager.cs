@@ -65,7 +65,7 @@ public class LevelLockManager : MonoBehaviour {
 			if (num == 0) {
 
 				Debug.Log ("value of num is now  " + num);
-				buttons[i].transform.GetComponent<Button> ().interactable = false;
+				buttons[i].GetComponent<Button> ().interactable = false;
 			} else {
 				
 				// Child 1 of each button is removed when its level is unlocked, so the hierarchy

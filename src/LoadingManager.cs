@@ -14,8 +14,6 @@ public class LoadingManager : MonoBehaviour {
 
 	public bool ok = false;
 
-	float num;
-
 	void Start(){
 
 		startLoading ();

@@ -12,7 +12,7 @@ public class MusicManager : MonoBehaviour {
 
 		} else {
 
-			Destroy (this.gameObject);
+			Destroy (gameObject);
 		}
 	}
 	
@@ -21,11 +21,11 @@ public class MusicManager : MonoBehaviour {
 		// reaches a later scene it is destroyed.
 		if (Application.loadedLevel < 4) {
 
-			DontDestroyOnLoad (transform.gameObject);
+			DontDestroyOnLoad (gameObject);
 
 		} else {
 
-			Destroy (transform.gameObject);
+			Destroy (gameObject);
 		}
 
 		

@@ -48,8 +48,8 @@ public class PlayerPositionManager : MonoBehaviour {
 			if (i == num) {
 
 				// The truck is expected to be child 0 of playerHolder.
-				playerHolder.transform.GetChild(0).gameObject.transform.position = playerPositions [i].transform.position;
-				playerHolder.transform.GetChild(0).gameObject.transform.rotation = playerPositions [i].transform.rotation;
+				playerHolder.transform.GetChild(0).position = playerPositions [i].transform.position;
+				playerHolder.transform.GetChild(0).rotation = playerPositions [i].transform.rotation;
 			} else {
 				playerPositions [i].SetActive (false);
 			}

@@ -15,7 +15,6 @@ public class TimeManager : MonoBehaviour {
 
 	public Text timeText;
 
-	string str;
 	void Awake(){
 
 		// Each level's limit comes from levelTimes by index, which replaces the default of 120
@@ -74,9 +73,7 @@ public class TimeManager : MonoBehaviour {
 		
 		// Shown as hours, minutes and seconds; 125 seconds displays as 00:02:05.
 		System.TimeSpan t = System.TimeSpan.FromSeconds (time);
-		str = string.Format ("{0:D2}:{1:D2}:{2:D2}", t.Hours, t.Minutes, t.Seconds);
-
-		return str;
+		return string.Format ("{0:D2}:{1:D2}:{2:D2}", t.Hours, t.Minutes, t.Seconds);
 	}
 
 

@@ -36,7 +36,7 @@ public class TruckSwitchManager:MonoBehaviour{
 	public vehicleSetter[] carInputs;
 	
 	[System.Serializable]
-	public class vehicleSetter:System.Object{
+	public class vehicleSetter{
 		
 		public GameObject RMP_NEEDLE;
 		public GameObject KMH_NEEDLE;
@@ -127,7 +127,7 @@ public class TruckSwitchManager:MonoBehaviour{
 		CarCam.playerCar = p1.transform;
 		// Returns null if the truck has no RCC_CarControllerV3, which leaves the dashboard without
 		// a car to read.
-		dashBoardInputs.carController = p1.gameObject.GetComponent<RCC_CarControllerV3>();
+		dashBoardInputs.carController = p1.GetComponent<RCC_CarControllerV3>();
 		dashBoardInputs.RPMNeedle =	GameObject.FindGameObjectWithTag("RPM Needle");
 		dashBoardInputs.KMHNeedle = GameObject.FindGameObjectWithTag("KMH Needle");
 		dashBoardInputs.turboGauge = GameObject.FindGameObjectWithTag("Boost");
@@ -156,7 +156,7 @@ public class TruckSwitchManager:MonoBehaviour{
 		
 		p2.SetActive(true);
 		CarCam.playerCar = p2.transform;
-		dashBoardInputs.carController = p2.gameObject.GetComponent<RCC_CarControllerV3>();
+		dashBoardInputs.carController = p2.GetComponent<RCC_CarControllerV3>();
 		dashBoardInputs.RPMNeedle =	GameObject.FindGameObjectWithTag("RPM Needle");
 		dashBoardInputs.KMHNeedle = GameObject.FindGameObjectWithTag("KMH Needle");
 		dashBoardInputs.turboGauge = GameObject.FindGameObjectWithTag("Boost");
@@ -178,7 +178,7 @@ public class TruckSwitchManager:MonoBehaviour{
 		
 		p3.SetActive(true);
 		CarCam.playerCar = p3.transform;
-		dashBoardInputs.carController = p3.gameObject.GetComponent<RCC_CarControllerV3>();
+		dashBoardInputs.carController = p3.GetComponent<RCC_CarControllerV3>();
 		dashBoardInputs.RPMNeedle =	GameObject.FindGameObjectWithTag("RPM Needle");
 		dashBoardInputs.KMHNeedle = GameObject.FindGameObjectWithTag("KMH Needle");
 		dashBoardInputs.turboGauge = GameObject.FindGameObjectWithTag("Boost");
@@ -199,7 +199,7 @@ public class TruckSwitchManager:MonoBehaviour{
 		
 		p4.SetActive(true);
 		CarCam.playerCar = p4.transform;
-		dashBoardInputs.carController = p4.gameObject.GetComponent<RCC_CarControllerV3>();
+		dashBoardInputs.carController = p4.GetComponent<RCC_CarControllerV3>();
 		dashBoardInputs.RPMNeedle =	GameObject.FindGameObjectWithTag("RPM Needle");
 		dashBoardInputs.KMHNeedle = GameObject.FindGameObjectWithTag("KMH Needle");
 		dashBoardInputs.turboGauge = GameObject.FindGameObjectWithTag("Boost");
@@ -220,7 +220,7 @@ public class TruckSwitchManager:MonoBehaviour{
 		
 		p5.SetActive(true);
 		CarCam.playerCar = p5.transform;
-		dashBoardInputs.carController = p5.gameObject.GetComponent<RCC_CarControllerV3>();
+		dashBoardInputs.carController = p5.GetComponent<RCC_CarControllerV3>();
 		dashBoardInputs.RPMNeedle =	GameObject.FindGameObjectWithTag("RPM Needle");
 		dashBoardInputs.KMHNeedle = GameObject.FindGameObjectWithTag("KMH Needle");
 		dashBoardInputs.turboGauge = GameObject.FindGameObjectWithTag("Boost");
@@ -241,7 +241,7 @@ public class TruckSwitchManager:MonoBehaviour{
 		
 		p6.SetActive(true);
 		CarCam.playerCar = p6.transform;
-		dashBoardInputs.carController = p6.gameObject.GetComponent<RCC_CarControllerV3>();
+		dashBoardInputs.carController = p6.GetComponent<RCC_CarControllerV3>();
 		dashBoardInputs.RPMNeedle =	GameObject.FindGameObjectWithTag("RPM Needle");
 		dashBoardInputs.KMHNeedle = GameObject.FindGameObjectWithTag("KMH Needle");
 		dashBoardInputs.turboGauge = GameObject.FindGameObjectWithTag("Boost");
@@ -262,7 +262,7 @@ public class TruckSwitchManager:MonoBehaviour{
 		
 		p7.SetActive(true);
 		CarCam.playerCar = p7.transform;
-		dashBoardInputs.carController = p7.gameObject.GetComponent<RCC_CarControllerV3>();
+		dashBoardInputs.carController = p7.GetComponent<RCC_CarControllerV3>();
 		dashBoardInputs.RPMNeedle =	GameObject.FindGameObjectWithTag("RPM Needle");
 		dashBoardInputs.KMHNeedle = GameObject.FindGameObjectWithTag("KMH Needle");
 		dashBoardInputs.turboGauge = GameObject.FindGameObjectWithTag("Boost");
@@ -283,7 +283,7 @@ public class TruckSwitchManager:MonoBehaviour{
 		
 		p8.SetActive(true);
 		CarCam.playerCar = p8.transform;
-		dashBoardInputs.carController = p8.gameObject.GetComponent<RCC_CarControllerV3>();
+		dashBoardInputs.carController = p8.GetComponent<RCC_CarControllerV3>();
 		dashBoardInputs.RPMNeedle =	GameObject.FindGameObjectWithTag("RPM Needle");
 		dashBoardInputs.KMHNeedle = GameObject.FindGameObjectWithTag("KMH Needle");
 		dashBoardInputs.turboGauge = GameObject.FindGameObjectWithTag("Boost");
@@ -304,7 +304,7 @@ public class TruckSwitchManager:MonoBehaviour{
 		
 		p9.SetActive(true);
 		CarCam.playerCar = p9.transform;
-		dashBoardInputs.carController = p9.gameObject.GetComponent<RCC_CarControllerV3>();
+		dashBoardInputs.carController = p9.GetComponent<RCC_CarControllerV3>();
 		dashBoardInputs.RPMNeedle =	GameObject.FindGameObjectWithTag("RPM Needle");
 		dashBoardInputs.KMHNeedle = GameObject.FindGameObjectWithTag("KMH Needle");
 		dashBoardInputs.turboGauge = GameObject.FindGameObjectWithTag("Boost");
@@ -325,7 +325,7 @@ public class TruckSwitchManager:MonoBehaviour{
 		
 		p10.SetActive(true);
 		CarCam.playerCar = p10.transform;
-		dashBoardInputs.carController = p10.gameObject.GetComponent<RCC_CarControllerV3>();
+		dashBoardInputs.carController = p10.GetComponent<RCC_CarControllerV3>();
 		dashBoardInputs.RPMNeedle =	GameObject.FindGameObjectWithTag("RPM Needle");
 		dashBoardInputs.KMHNeedle = GameObject.FindGameObjectWithTag("KMH Needle");
 		dashBoardInputs.turboGauge = GameObject.FindGameObjectWithTag("Boost");

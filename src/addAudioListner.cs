@@ -14,6 +14,6 @@ public class addAudioListner : MonoBehaviour {
 
 	void addListener(){
 
-		AudioListener audioListner= (AudioListener)gameObject.AddComponent (typeof (AudioListener));
+		gameObject.AddComponent (typeof (AudioListener));
 	}
 }

@@ -24,7 +24,7 @@ public class givePoints : MonoBehaviour
             if (col.gameObject.tag == "Player")
             {
                 Debug.Log("ho gya");
-                GameObject p = Instantiate(points, positionn) as GameObject;
+                Instantiate(points, positionn);
                 mDisPointManager.givePoint();
             }
         }

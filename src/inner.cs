@@ -122,7 +122,7 @@ public class inner : MonoBehaviour {
 	 private void nowInP1(){
 		currentHood = allHoodCameras [0];
 		// GetComponent gives null if the slot has no RCC_CarControllerV3.
-		dashBoardInputs.carController = CarSlot1.gameObject.GetComponent<RCC_CarControllerV3>();
+		dashBoardInputs.carController = CarSlot1.GetComponent<RCC_CarControllerV3>();
 		// Tag lookups return the first active object with that tag, or null when none is active.
 		dashBoardInputs.RPMNeedle = GameObject.FindGameObjectWithTag("RPM Needle");
 		dashBoardInputs.KMHNeedle = GameObject.FindGameObjectWithTag("KMH Needle");
@@ -133,56 +133,56 @@ public class inner : MonoBehaviour {
 	}//p1 ends here
 	private void nowInP2(){
 		currentHood = allHoodCameras [1];
-		dashBoardInputs.carController = CarSlot2.gameObject.GetComponent<RCC_CarControllerV3>();
+		dashBoardInputs.carController = CarSlot2.GetComponent<RCC_CarControllerV3>();
 		dashBoardInputs.RPMNeedle = GameObject.FindGameObjectWithTag("RPM Needle");
 		dashBoardInputs.KMHNeedle = GameObject.FindGameObjectWithTag("KMH Needle");
 
 	}//p2 ends here
 	private void nowInP3(){
 		currentHood = allHoodCameras [2];
-		dashBoardInputs.carController = CarSlot3.gameObject.GetComponent<RCC_CarControllerV3>();
+		dashBoardInputs.carController = CarSlot3.GetComponent<RCC_CarControllerV3>();
 		dashBoardInputs.RPMNeedle = GameObject.FindGameObjectWithTag("RPM Needle");
 		dashBoardInputs.KMHNeedle = GameObject.FindGameObjectWithTag("KMH Needle");
 
 	}//p3 ends here
 	private void nowInP4(){
 		currentHood = allHoodCameras [3];
-		dashBoardInputs.carController = CarSlot4.gameObject.GetComponent<RCC_CarControllerV3>();
+		dashBoardInputs.carController = CarSlot4.GetComponent<RCC_CarControllerV3>();
 		dashBoardInputs.RPMNeedle = GameObject.FindGameObjectWithTag("RPM Needle");
 		dashBoardInputs.KMHNeedle = GameObject.FindGameObjectWithTag("KMH Needle");
 
 	}//p4 ends here
 	private void nowInP5(){
 		currentHood = allHoodCameras [4];
-		dashBoardInputs.carController = CarSlot5.gameObject.GetComponent<RCC_CarControllerV3>();
+		dashBoardInputs.carController = CarSlot5.GetComponent<RCC_CarControllerV3>();
 		dashBoardInputs.RPMNeedle = GameObject.FindGameObjectWithTag("RPM Needle");
 		dashBoardInputs.KMHNeedle = GameObject.FindGameObjectWithTag("KMH Needle");
 
 	}//p5 ends here
 	private void nowInP6(){
 		currentHood = allHoodCameras [5];
-		dashBoardInputs.carController = CarSlot6.gameObject.GetComponent<RCC_CarControllerV3>();
+		dashBoardInputs.carController = CarSlot6.GetComponent<RCC_CarControllerV3>();
 		dashBoardInputs.RPMNeedle = GameObject.FindGameObjectWithTag("RPM Needle");
 		dashBoardInputs.KMHNeedle = GameObject.FindGameObjectWithTag("KMH Needle");
 
 	}//p6 ends here
 	private void nowInP7(){
 		currentHood = allHoodCameras [6];
-		dashBoardInputs.carController = CarSlot7.gameObject.GetComponent<RCC_CarControllerV3>();
+		dashBoardInputs.carController = CarSlot7.GetComponent<RCC_CarControllerV3>();
 		dashBoardInputs.RPMNeedle = GameObject.FindGameObjectWithTag("RPM Needle");
 		dashBoardInputs.KMHNeedle = GameObject.FindGameObjectWithTag("KMH Needle");
 
 	}//p7 ends here
 	private void nowInP8(){
 		currentHood = allHoodCameras [7];
-		dashBoardInputs.carController = CarSlot8.gameObject.GetComponent<RCC_CarControllerV3>();
+		dashBoardInputs.carController = CarSlot8.GetComponent<RCC_CarControllerV3>();
 		dashBoardInputs.RPMNeedle = GameObject.FindGameObjectWithTag("RPM Needle");
 		dashBoardInputs.KMHNeedle = GameObject.FindGameObjectWithTag("KMH Needle");
 
 	}//p8 ends here
 	private void nowInP9(){
 		currentHood = allHoodCameras [8];
-		dashBoardInputs.carController = CarSlot9.gameObject.GetComponent<RCC_CarControllerV3>();
+		dashBoardInputs.carController = CarSlot9.GetComponent<RCC_CarControllerV3>();
 		dashBoardInputs.RPMNeedle = GameObject.FindGameObjectWithTag("RPM Needle");
 		dashBoardInputs.KMHNeedle = GameObject.FindGameObjectWithTag("KMH Needle");
 

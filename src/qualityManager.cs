@@ -54,7 +54,7 @@ public class qualityManager : MonoBehaviour
 
 
 
-	System.Collections.IEnumerator zero()
+	IEnumerator zero()
 	{
 		// The scene is hidden before the level changes and shown again a second later. A second
 		// call within that second runs alongside.
@@ -66,7 +66,7 @@ public class qualityManager : MonoBehaviour
 
 	}
 
-	System.Collections.IEnumerator one()
+	IEnumerator one()
 	{
 		parent.SetActive(false);
 		QualitySettings.SetQualityLevel(1);
@@ -75,7 +75,7 @@ public class qualityManager : MonoBehaviour
 		
 	}
 
-	System.Collections.IEnumerator two()
+	IEnumerator two()
 	{
 		parent.SetActive(false);
 		QualitySettings.SetQualityLevel(2);
@@ -84,7 +84,7 @@ public class qualityManager : MonoBehaviour
 		
 	}
 
-	System.Collections.IEnumerator three()
+	IEnumerator three()
 	{
 		parent.SetActive(false);
 		QualitySettings.SetQualityLevel(3);
@@ -93,7 +93,7 @@ public class qualityManager : MonoBehaviour
 		
 	}
 
-	System.Collections.IEnumerator four()
+	IEnumerator four()
 	{
 		parent.SetActive(false);
 		QualitySettings.SetQualityLevel(4);
@@ -102,7 +102,7 @@ public class qualityManager : MonoBehaviour
 		
 	}
 
-	System.Collections.IEnumerator five()
+	IEnumerator five()
 	{
 		parent.SetActive(false);
 		QualitySettings.SetQualityLevel(5);
