@@ -141,8 +141,7 @@ public class vehicleLockManager :MonoBehaviour{
 	public void moveLeft(){
 		// Wraps around: from index 0, moving left goes to the last car.
 		if (index <= 0) {
-			index =cars.Length;
-			index--;
+			index =cars.Length-1;
 		}
 		else {
 			index--;
@@ -153,8 +152,7 @@ public class vehicleLockManager :MonoBehaviour{
 	public void moveRight(){
 		// Wraps around: from the last car, moving right goes back to index 0.
 		if (index >= cars.Length-1) {
-			index = -1;
-			index++;
+			index = 0;
 		}
 		else {
 			index++;
